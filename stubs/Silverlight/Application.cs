@@ -186,7 +186,8 @@ namespace System.Windows
             {
                 dependencyObject.NameScope = scope;
             }
-            foreach (XAttribute attribute in element.Attributes().Where(a => !a.IsNamespaceDeclaration))
+            foreach (XAttribute attribute in element.Attributes().Where(a => !a.IsNamespaceDeclaration
+                && (a.Name.NamespaceName != XamlNamespace || a.Name.LocalName == "Name")))
             {
                 string name = attribute.Name.LocalName;
                 int dot = name.IndexOf('.');
@@ -196,9 +197,6 @@ namespace System.Windows
                 {
                     scope[attribute.Value] = target;
                     property?.SetValue(target, attribute.Value);
-                }
-                else if (attribute.Name.NamespaceName == XamlNamespace)
-                {
                 }
                 else if (dot > 0)
                 {
