@@ -91,7 +91,7 @@ namespace Host
                     }
                 }
             }
-            if (element is TextBlock text && text.Text != "")
+            if (element is TextBlock text && !string.IsNullOrEmpty(text.Text))
             {
                 Console.WriteLine(path + text.Name + ": " + text.Text.Replace("\r", "").Replace('\n', ' '));
             }
