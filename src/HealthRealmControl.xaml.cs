@@ -78,11 +78,11 @@ namespace ralleRix
                 CountDownTimer.Stop();
                 BlueBtn.IsHitTestVisible = true;
                 BlueBtnTxt.Text = "Retry";
-                // Only the device-status request is aborted on timeout, and only that state gets
-                // the "not connected" header.
+                // The pending request is aborted on timeout, so a retry never races it. Only the
+                // device-status state gets the "not connected" header.
+                CurrentWebRequest.Abort();
                 if (CurrentSelectedItemState == WaitDeviceConnect)
                 {
-                    CurrentWebRequest.Abort();
                     AcquistitionHeader.Text = "Device not connected. Please connect it and press retry";
                 }             
             }
@@ -147,14 +147,16 @@ namespace ralleRix
         }
 
         /// <summary>
-        /// Sends the main menu back to its base state and resets this panel to the device list,
-        /// re-enabling the blue button in case a request had disabled it.
+        /// Sends the main menu back to its base state and, as the grey button does, cancels the
+        /// step in progress and resets this panel to the device list, re-enabling the blue button
+        /// in case a request had disabled it.
         /// </summary>
         private void BackButton_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             MainPage MainPage = Application.Current.RootVisual as MainPage;
             jalmeBexRealms localControl = MainPage.FindName("MainMenu") as jalmeBexRealms;
             localControl.GoToBaseState();            
+            GreyBtn_MouseLeftButtonDown(sender, e);
             VisualStateManager.GoToState(this, BaseState.Name, true);
             this.BlueBtn.IsHitTestVisible = true;
             e.Handled = true;
@@ -333,6 +335,10 @@ namespace ralleRix
             {
                 ecgControl.stop();
             }
+            else if (CurrentSelectedItemState == WaitDeviceConnect || CurrentSelectedItemState == StartAcquisition)
+            {
+                CurrentWebRequest.Abort();
+            }
             this.BlueBtn.IsHitTestVisible = true;
             VisualStateManager.GoToState(this, BaseState.Name, true);
             e.Handled = true;
@@ -348,10 +354,25 @@ namespace ralleRix
 
             HttpWebRequest webRequest = (HttpWebRequest)asynchronousResult.AsyncState;
 
-            HttpWebResponse webResponse = (HttpWebResponse)webRequest.EndGetResponse(asynchronousResult);
-            StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
+            string result;
+            try
+            {
+                HttpWebResponse webResponse = (HttpWebResponse)webRequest.EndGetResponse(asynchronousResult);
+                StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
 
-            string result = streamReader.ReadToEnd();
+                result = streamReader.ReadToEnd();
+                webResponse.Close();
+            }
+            catch (WebException exception)
+            {
+                // A request that was cancelled or timed out shows nothing; any other failure
+                // shows the error below.
+                if (exception.Status == WebExceptionStatus.RequestCanceled)
+                {
+                    return;
+                }
+                result = "<measure><status>1</status></measure>";
+            }
             XDocument xml = XDocument.Parse(result);
 
             Dispatcher.BeginInvoke(() =>
@@ -362,8 +383,8 @@ namespace ralleRix
                 CountDownTimer.Stop();
             });
 
-            // A status of 0 means the hub returned a record. Any other value shows the error
-            // header with empty content.
+            // A status of 0 means the hub returned a record. Any other value, or a failed
+            // request, shows the error header with empty content.
             if ((int)xml.Element("measure").Element("status") == 0)
             {
 
@@ -479,10 +500,20 @@ namespace ralleRix
             // Stop the timer and wait indicator
             if (webRequest.HaveResponse)
             {
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.EndGetResponse(asynchronousResult);
-                StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
+                string result;
+                try
+                {
+                    HttpWebResponse webResponse = (HttpWebResponse)webRequest.EndGetResponse(asynchronousResult);
+                    StreamReader streamReader = new StreamReader(webResponse.GetResponseStream());
 
-                string result = streamReader.ReadToEnd();
+                    result = streamReader.ReadToEnd();
+                    webResponse.Close();
+                }
+                catch (WebException)
+                {
+                    // An error reply counts as a device that is not connected.
+                    result = "<devstat><status>1</status></devstat>";
+                }
                 XDocument xml = XDocument.Parse(result);
 
                 // Once any reply arrives, the countdown and spinner stop, whatever the status
@@ -538,6 +569,16 @@ namespace ralleRix
                             WaitIndicatorStoryBoard.Begin();
                             CountDownTimer.Start();
                         }
+                    });
+                }
+                else
+                {
+                    // The device is not connected: the blue button retries, as after a timeout.
+                    Dispatcher.BeginInvoke(() =>
+                    {
+                        this.BlueBtn.IsHitTestVisible = true;
+                        BlueBtnTxt.Text = "Retry";
+                        AcquistitionHeader.Text = "Device not connected. Please connect it and press retry";
                     });
                 }
             }

@@ -62,9 +62,9 @@ namespace ralleRix
         }
 
         /// <summary>
-        /// Runs when a return-to-base storyboard finishes and opens the view chosen by the last
-        /// tap. Any other NextState value leaves the chart in the base state with CurrentState at
-        /// 0.
+        /// Runs when a return-to-base storyboard finishes, or at once in the base state, and opens
+        /// the view chosen by the last tap. Any other NextState value leaves the chart in the base
+        /// state with CurrentState at 0.
         /// </summary>
         private void xxxToBaseStateStoryBoard_Completed(object sender, EventArgs e)
         {
@@ -91,13 +91,12 @@ namespace ralleRix
 
         private void GoToNextState()
         {
-            // From the base state the week view is shown directly, whatever NextState holds. From
-            // any other view the chart first animates to the base state, and the view in NextState
-            // opens only when that storyboard completes.
+            // From the base state the view in NextState is shown directly. From any other view
+            // the chart first animates to the base state, and the view in NextState opens only
+            // when that storyboard completes.
             if (CurrentState == 0)
             {
-                VisualStateManager.GoToState(this, WeekState.Name, true);
-                CurrentState = 1;
+                xxxToBaseStateStoryBoard_Completed(this, EventArgs.Empty);
             }
             else
             {

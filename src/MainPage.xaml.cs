@@ -56,13 +56,17 @@ namespace ralleRix
         }
 
         /// <summary>
-        /// Closing the pop-up restarts the polling that stopped when it was shown.
+        /// Closing the pop-up restarts the polling that stopped when an alarm showed it. A pop-up
+        /// shown from the settings icon leaves the running poll outstanding, so none is added.
         /// </summary>
         private void PanicPopUp_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             PanicCanvas.Visibility = Visibility.Collapsed;
-            CurrentWebRequest = (HttpWebRequest)WebRequest.Create(new Uri("http://panichub.example/ui/panicstat?block=TRUE&cachepatch=" + Guid.NewGuid().ToString()));
-            CurrentWebRequest.BeginGetResponse(new AsyncCallback(PanicCallback), CurrentWebRequest);
+            if (CurrentWebRequest.HaveResponse)
+            {
+                CurrentWebRequest = (HttpWebRequest)WebRequest.Create(new Uri("http://panichub.example/ui/panicstat?block=TRUE&cachepatch=" + Guid.NewGuid().ToString()));
+                CurrentWebRequest.BeginGetResponse(new AsyncCallback(PanicCallback), CurrentWebRequest);
+            }
             e.Handled = true;
         }
 
@@ -74,12 +78,13 @@ namespace ralleRix
         private void PanicCallback(IAsyncResult asynchronousResult) 
         {
             HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
-            if (request.HaveResponse == true)
+            try
             {
                 HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
 
                 System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream());
                 String s = sr.ReadToEnd();
+                response.Close();
                 XDocument xmlDoc = XDocument.Parse(s);
                 String status = (string)xmlDoc.Element("panicstat").Element("status");
                 // Only the first space-separated token counts: a status of "2 abc" gives 2. A
@@ -120,6 +125,14 @@ namespace ralleRix
                     CurrentWebRequest.BeginGetResponse(new AsyncCallback(PanicCallback), CurrentWebRequest);
 
                 }
+            }
+            catch (Exception)
+            {
+                // A failed request or an unreadable reply polls again after a pause, so a hub
+                // that is down is not asked in a tight loop.
+                Thread.Sleep(1000);
+                CurrentWebRequest = (HttpWebRequest)WebRequest.Create(new Uri("http://panichub.example/ui/panicstat?block=TRUE&cachepatch=" + Guid.NewGuid().ToString()));
+                CurrentWebRequest.BeginGetResponse(new AsyncCallback(PanicCallback), CurrentWebRequest);
             }
 
 

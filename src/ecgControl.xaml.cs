@@ -61,34 +61,42 @@ namespace ralleRix
 
             if (request.HaveResponse)
             {
-                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-                // Read the response
-                Stream streamResponse = response.GetResponseStream();
-                StreamReader streamRead = new StreamReader(streamResponse);
-                String responseString = streamRead.ReadToEnd();
+                try
+                {
+                    HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+                    // Read the response
+                    Stream streamResponse = response.GetResponseStream();
+                    StreamReader streamRead = new StreamReader(streamResponse);
+                    String responseString = streamRead.ReadToEnd();
+                    response.Close();
 
-                XDocument allDataXML = XDocument.Parse(responseString);
-                if ((int)allDataXML.Element("measure").Element("status") == 0)
-                { //measure start
-                    //HR
-                    String hr = ((String)(allDataXML.Element("measure").Element("record").Element("value"))).Replace("{", "").Replace("}", "");
-                    num = rawBpm = Convert.ToInt32(hr);
+                    XDocument allDataXML = XDocument.Parse(responseString);
+                    if ((int)allDataXML.Element("measure").Element("status") == 0)
+                    { //measure start
+                        //HR
+                        String hr = ((String)(allDataXML.Element("measure").Element("record").Element("value"))).Replace("{", "").Replace("}", "");
+                        num = rawBpm = Convert.ToInt32(hr);
 
-                    // Only the plotted value is clamped; the label shows the raw rate.
-                    if (num > 260)
-                        num = 260;
-                    else if (num < 40)
-                        num = 40;
+                        // Only the plotted value is clamped; the label shows the raw rate.
+                        if (num > 260)
+                            num = 260;
+                        else if (num < 40)
+                            num = 40;
 
-                    ecgValues.Add((Int32)num);
-                    // Each added sample queues exactly one updateCurve, which draws index p and
-                    // then advances it, so p stays in step with ecgValues.
-                    this.Dispatcher.BeginInvoke(() => { updateCurve(); });
+                        ecgValues.Add((Int32)num);
+                        // Each added sample queues exactly one updateCurve, which draws index p and
+                        // then advances it, so p stays in step with ecgValues.
+                        this.Dispatcher.BeginInvoke(() => { updateCurve(); });
+                    }
+                }
+                catch (Exception)
+                {
+                    // An error reply or an unreadable sample is skipped, and polling goes on.
                 }
                 // The next poll is issued only from this callback, so one request is outstanding
                 // at a time. When HaveResponse is false, polling ends.
                 CurrentWebRequest = (HttpWebRequest)HttpWebRequest.Create(new Uri("http://192.168.4.3/ui/measure.php" +
-                        "?type=HC_ZEPHYR&records=1&user=guest" +
+                        "?type=HC_ECG&records=1&user=guest" +
                         "&cachepatch=" + System.Guid.NewGuid().ToString()));
                 CurrentWebRequest.BeginGetResponse(new AsyncCallback(ReadCallback), (Object)CurrentWebRequest);
             }
@@ -102,11 +110,19 @@ namespace ralleRix
 
             if (request.HaveResponse)
             {
-                HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
-                Stream streamResponse = response.GetResponseStream();
-                StreamReader streamRead = new StreamReader(streamResponse);
-                String responseString = streamRead.ReadToEnd();
-                XDocument allDataXML = XDocument.Parse(responseString);
+                try
+                {
+                    HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
+                    Stream streamResponse = response.GetResponseStream();
+                    StreamReader streamRead = new StreamReader(streamResponse);
+                    String responseString = streamRead.ReadToEnd();
+                    response.Close();
+                    XDocument allDataXML = XDocument.Parse(responseString);
+                }
+                catch (Exception)
+                {
+                    // Nothing waits on this reply, so an error reply is ignored.
+                }
             }
         }
         public void updateCurve()

@@ -16,18 +16,19 @@ namespace ralleRix.Tests
     /// <summary>
     /// Each test gets its own hub on a free port with an empty devices folder, and a new App
     /// started as the plug-in starts it; the test thread runs the dispatcher. The hub stops at
-    /// once after the test, so no earlier app polls the next test's hub.
+    /// once after the test, and an earlier app, which keeps polling, still asks its own hub.
     /// </summary>
     public abstract class AppTest : IDisposable
     {
         protected readonly string Devices = Directory.CreateTempSubdirectory().FullName;
         protected readonly MainPage Page;
-        private readonly WebApplication hub;
+        private WebApplication hub;
 
         protected AppTest()
         {
             hub = Hub.Start(Devices, 0);
-            WebRequest.DefaultWebProxy = new WebProxy(hub.Urls.First());
+            HubProxy.OfApp.Value = new Uri(hub.Urls.First());
+            WebRequest.DefaultWebProxy = new HubProxy();
             App app = new App();
             app.Start();
             Page = (MainPage)app.RootVisual;
@@ -36,6 +37,37 @@ namespace ralleRix.Tests
         public void Dispose()
         {
             hub.StopAsync(new CancellationToken(true)).Wait();
+        }
+
+        /// <summary>
+        /// Stops the hub, which fails every request it holds, and starts it again on its port.
+        /// </summary>
+        protected void RestartHub()
+        {
+            Uri url = new Uri(hub.Urls.First());
+            Dispose();
+            hub = Hub.Start(Devices, url.Port);
+        }
+
+        /// <summary>
+        /// Sends a request to the hub of the test that made it: the value flows from the test
+        /// into its app's request callbacks and the polls issued there.
+        /// </summary>
+        private class HubProxy : IWebProxy
+        {
+            public static readonly AsyncLocal<Uri> OfApp = new AsyncLocal<Uri>();
+
+            public ICredentials Credentials { get; set; }
+
+            public Uri GetProxy(Uri destination)
+            {
+                return OfApp.Value;
+            }
+
+            public bool IsBypassed(Uri host)
+            {
+                return false;
+            }
         }
 
         protected T Find<T>(string path)

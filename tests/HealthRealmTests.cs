@@ -1,8 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Windows.Media;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.Hosting;
 using Xunit;
 
 namespace ralleRix.Tests
@@ -53,6 +57,56 @@ namespace ralleRix.Tests
         }
 
         [Fact]
+        public void GreyBtnAndBackButtonCancelAPendingMeasurement()
+        {
+            foreach (string cancel in new[] { "GreyBtn", "BackButton" })
+            {
+                Device("HC_WEIGTHING_SCALE");
+                Click("MainMenu/HealthCareButton");
+                Click(Realm + "WeightIco");
+                Click(Realm + "BlueBtn");
+                Until(() => State(Realm + "SelectedItemState") == "StartAcquisition");
+                Click(Realm + cancel);
+                Device("HC_WEIGTHING_SCALE", "{836}");
+                Page.Dispatcher.Run(() => false, TimeSpan.FromSeconds(1.5));
+                Assert.Equal("StartAcquisition", State(Realm + "SelectedItemState"));
+                Assert.Equal("120 sec", Text(Realm + "timeoutTxtBlk"));
+            }
+        }
+
+        [Fact]
+        public void AFailedMeasurementShowsTheError()
+        {
+            Device("HC_WEIGTHING_SCALE");
+            Click(Realm + "WeightIco");
+            Click(Realm + "BlueBtn");
+            Until(() => State(Realm + "SelectedItemState") == "StartAcquisition");
+            RestartHub();
+            Until(() => Text(Realm + "AcquistitionHeader") == "An error occured while getting the data !");
+            Assert.Equal("DisplayValue", State(Realm + "SelectedItemState"));
+        }
+
+        [Fact]
+        public async Task AnErrorReplyToTheStatusRequestOffersRetry()
+        {
+            WebApplication failing = WebApplication.CreateSlimBuilder().Build();
+            failing.Urls.Add("http://127.0.0.1:0");
+            failing.Run(context =>
+            {
+                context.Response.StatusCode = 500;
+                return Task.CompletedTask;
+            });
+            failing.Start();
+            WebRequest.DefaultWebProxy = new WebProxy(failing.Urls.First());
+            Click(Realm + "WeightIco");
+            Click(Realm + "BlueBtn");
+            Until(() => Text(Realm + "AcquistitionHeader") == "Device not connected. Please connect it and press retry");
+            Assert.Equal("Retry", Text(Realm + "BlueBtnTxt"));
+            Assert.True(Find<Canvas>(Realm + "BlueBtn").IsHitTestVisible);
+            await failing.StopAsync();
+        }
+
+        [Fact]
         public void AReadingOutsideBracesShowsTheError()
         {
             Device("HC_WEIGTHING_SCALE", "E7");
@@ -80,8 +134,7 @@ namespace ralleRix.Tests
         {
             StringWriter hub = new StringWriter();
             Console.SetOut(hub);
-            Device("HC_ECG", "{72}", "{75}");
-            Device("HC_ZEPHYR", "{300}", "{30}", "{80}");
+            Device("HC_ECG", "{72}", "{300}", "{x}", "{30}", "{80}");
             Click(Realm + "ECGIco");
             Click(Realm + "BlueBtn");
             Until(() => Text(Realm + "ecgControl/bpmTextBlock") == "Heart Rate: 80 bpm");
@@ -92,9 +145,9 @@ namespace ralleRix.Tests
             Click(Realm + "BlueBtn");
             Assert.Equal("HistogramState", State(Realm + "SelectedItemState"));
             Until(() => hub.ToString().Contains("HC_ECG switched to 0"));
-            Device("HC_ZEPHYR", "{90}", "{91}");
+            Device("HC_ECG", "{90}", "{91}");
             Page.Dispatcher.Run(() => false, TimeSpan.FromSeconds(1));
-            Assert.Contains("{91}", File.ReadAllText(Path.Combine(Devices, "HC_ZEPHYR")));
+            Assert.Contains("{91}", File.ReadAllText(Path.Combine(Devices, "HC_ECG")));
 
             Click(Realm + "BlueBtn");
             Until(() => Text(Realm + "ecgControl/bpmTextBlock") == "Heart Rate: 91 bpm");

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using Xunit;
@@ -26,18 +27,32 @@ namespace ralleRix.Tests
 
             Click("PanicPopUp");
             Assert.Equal(Visibility.Collapsed, panic.Visibility);
-            Device("PANIC", "2");
-            Until(() => panic.Visibility == Visibility.Visible);
-            Assert.Contains("Out of Range detected", Text("PanicText"));
-
-            Click("PanicPopUp");
             Device("PANIC", "3");
             Until(() => panic.Visibility == Visibility.Visible);
             Assert.Contains("Pairing completed", Text("PanicText"));
 
             Click("PanicPopUp");
+            Device("PANIC", "abc", "1");
+            Until(() => panic.Visibility == Visibility.Visible);
+            Assert.Contains("Button press detected", Text("PanicText"));
+
+            Click("PanicPopUp");
             Click("IcoSettings");
             Assert.Equal(Visibility.Visible, panic.Visibility);
+            Click("PanicPopUp");
+            Device("PANIC", "2", "3");
+            Until(() => panic.Visibility == Visibility.Visible);
+            Page.Dispatcher.Run(() => false, TimeSpan.FromSeconds(0.5));
+            Assert.Contains("Out of Range detected", Text("PanicText"));
+            Assert.Contains("3", File.ReadAllText(Path.Combine(Devices, "PANIC")));
+        }
+
+        [Fact]
+        public void PanicPollingOutlivesAHubRestart()
+        {
+            RestartHub();
+            Device("PANIC", "1");
+            Until(() => Find<Canvas>("PanicCanvas").Visibility == Visibility.Visible);
         }
     }
 }
