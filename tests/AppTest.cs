@@ -40,12 +40,14 @@ namespace ralleRix.Tests
         }
 
         /// <summary>
-        /// Stops the hub, which fails every request it holds, and starts it again on its port.
+        /// Stops the hub, which fails every request it holds or gets, and after a while starts it
+        /// again on its port.
         /// </summary>
         protected void RestartHub()
         {
             Uri url = new Uri(hub.Urls.First());
             Dispose();
+            Page.Dispatcher.Run(() => false, TimeSpan.FromSeconds(1.5));
             hub = Hub.Start(Devices, url.Port);
         }
 

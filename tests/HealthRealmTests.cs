@@ -61,7 +61,7 @@ namespace ralleRix.Tests
         {
             foreach (string cancel in new[] { "GreyBtn", "BackButton" })
             {
-                Device("HC_WEIGTHING_SCALE");
+                File.WriteAllText(Path.Combine(Devices, "HC_WEIGTHING_SCALE"), "");
                 Click("MainMenu/HealthCareButton");
                 Click(Realm + "WeightIco");
                 Click(Realm + "BlueBtn");
