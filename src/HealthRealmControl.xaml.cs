@@ -157,9 +157,6 @@ namespace ralleRix
             jalmeBexRealms localControl = MainPage.FindName("MainMenu") as jalmeBexRealms;
             localControl.GoToBaseState();            
             GreyBtn_MouseLeftButtonDown(sender, e);
-            VisualStateManager.GoToState(this, BaseState.Name, true);
-            this.BlueBtn.IsHitTestVisible = true;
-            e.Handled = true;
         }
 
         private void WeightIco_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
