@@ -224,21 +224,21 @@ namespace ralleRix
                 ((LineSegment)((PathGeometry)weekLine.Data).Figures[0].Segments[4]).Point = new Point(341, ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]));
                 ((LineSegment)((PathGeometry)weekLine.Data).Figures[0].Segments[5]).Point = new Point(407, ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]));
 
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[i * 14]).KeyFrames[1]).Value = ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]) - 5;
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[1 + i * 14]).KeyFrames[2]).Value = ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]) - 5;
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[2 + i * 14]).KeyFrames[2]).Value = ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]) - 5;
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[3 + i * 14]).KeyFrames[2]).Value = ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]) - 5;
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[4 + i * 14]).KeyFrames[2]).Value = ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]) - 5;
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[5 + i * 14]).KeyFrames[2]).Value = ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]) - 5;
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[6 + i * 14]).KeyFrames[2]).Value = ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]) - 5;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[i * 14]).KeyFrames[1].Value = ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]) - 5;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[1 + i * 14]).KeyFrames[2].Value = ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]) - 5;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[2 + i * 14]).KeyFrames[2].Value = ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]) - 5;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[3 + i * 14]).KeyFrames[2].Value = ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]) - 5;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[4 + i * 14]).KeyFrames[2].Value = ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]) - 5;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[5 + i * 14]).KeyFrames[2].Value = ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]) - 5;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[6 + i * 14]).KeyFrames[2].Value = ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]) - 5;
 
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[7 + i * 14]).KeyFrames[1]).Value = new Point(11, ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]));
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[8 + i * 14]).KeyFrames[2]).Value = new Point(77, ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]));
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[9 + i * 14]).KeyFrames[2]).Value = new Point(143, ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]));
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[10 + i * 14]).KeyFrames[2]).Value = new Point(209, ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]));
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[11 + i * 14]).KeyFrames[2]).Value = new Point(275, ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]));
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[12 + i * 14]).KeyFrames[2]).Value = new Point(341, ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]));
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[13 + i * 14]).KeyFrames[2]).Value = new Point(407, ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[7 + i * 14]).KeyFrames[1].Value = new Point(11, ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[8 + i * 14]).KeyFrames[2].Value = new Point(77, ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[9 + i * 14]).KeyFrames[2].Value = new Point(143, ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[10 + i * 14]).KeyFrames[2].Value = new Point(209, ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[11 + i * 14]).KeyFrames[2].Value = new Point(275, ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[12 + i * 14]).KeyFrames[2].Value = new Point(341, ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)FromBaseStateToWeekState.Children[13 + i * 14]).KeyFrames[2].Value = new Point(407, ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]));
 
                 //month
                 for (int j = 0; j < 31; j++)
@@ -257,22 +257,22 @@ namespace ralleRix
                 }
 
 
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[i * 62])).KeyFrames[1]).Value = ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]) - 3;
+                ((DoubleAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[i * 62])).KeyFrames[1].Value = ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]) - 3;
                 // Children per series: 0–30 animate the 31 dot tops and 31–61 the line points, so
                 // series i starts at i * 62. As in the week storyboard, the first target lives in
                 // key frame 1 and the rest in key frame 2.
                 for (int j = 1; j < 31; j++)
                 {
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[j + i * 62])).KeyFrames[2]).Value = ((histoParam[1] - monthValue[i, j]) * 33.0 / histoParam[2]) - 3;
+                    ((DoubleAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[j + i * 62])).KeyFrames[2].Value = ((histoParam[1] - monthValue[i, j]) * 33.0 / histoParam[2]) - 3;
 
                 }
 
-                ((PointKeyFrame)((PointAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[31 + i * 62])).KeyFrames[1]).Value = new Point(14, ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]));
+                ((PointAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[31 + i * 62])).KeyFrames[1].Value = new Point(14, ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]));
                 // j - 31 maps children 32–61 to day indexes 1–30, at the same x as the path
                 // vertices.
                 for (int j = 32; j < 62; j++)
                 {
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[j + i * 62])).KeyFrames[2]).Value = new Point(14 + (j - 31) * 13, ((histoParam[1] - monthValue[i, j - 31]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)(FromBaseStateToMonthState.Children[j + i * 62])).KeyFrames[2].Value = new Point(14 + (j - 31) * 13, ((histoParam[1] - monthValue[i, j - 31]) * 33.0 / histoParam[2]));
                 }
 
                 //year
@@ -289,84 +289,84 @@ namespace ralleRix
                 ((ScaleTransform)(((TransformGroup)Nov.RenderTransform).Children[0])).ScaleY = (240.0 - (histoParam[1] - yearValue[i, 10]) * 33.0 / histoParam[2]) / 240.0;
                 ((ScaleTransform)(((TransformGroup)Dec.RenderTransform).Children[0])).ScaleY = (240.0 - (histoParam[1] - yearValue[i, 11]) * 33.0 / histoParam[2]) / 240.0;
 
-                ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToYearState.Children[i * 12]).KeyFrames[1]).Value = (240.0 - (histoParam[1] - yearValue[i, 0]) * 33.0 / histoParam[2]) / 240.0;
+                ((DoubleAnimationUsingKeyFrames)FromBaseStateToYearState.Children[i * 12]).KeyFrames[1].Value = (240.0 - (histoParam[1] - yearValue[i, 0]) * 33.0 / histoParam[2]) / 240.0;
                 // A bar's ScaleY is (240 - position) / 240, so Maximum gives 1 and each Interval
                 // below it takes 33/240 off. For example, position 66 gives (240 - 66) / 240 =
                 // 0.725. Values more than 240/33 Intervals below Maximum give a negative scale.
                 // The year storyboard holds 12 children per series, one per month.
                 for (int j = 1; j < 12; j++)
                 {
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromBaseStateToYearState.Children[j + i * 12]).KeyFrames[2]).Value = (240.0 - (histoParam[1] - yearValue[i, j]) * 33.0 / histoParam[2]) / 240.0;
+                    ((DoubleAnimationUsingKeyFrames)FromBaseStateToYearState.Children[j + i * 12]).KeyFrames[2].Value = (240.0 - (histoParam[1] - yearValue[i, j]) * 33.0 / histoParam[2]) / 240.0;
                 }
 
                 //from week to base
                 {
                     //week
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[i * 14]).KeyFrames[0]).Value = ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[1 + i * 14]).KeyFrames[0]).Value = ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[2 + i * 14]).KeyFrames[0]).Value = ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[3 + i * 14]).KeyFrames[0]).Value = ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[4 + i * 14]).KeyFrames[0]).Value = ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[5 + i * 14]).KeyFrames[0]).Value = ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[6 + i * 14]).KeyFrames[0]).Value = ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[i * 14]).KeyFrames[0].Value = ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[1 + i * 14]).KeyFrames[0].Value = ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[2 + i * 14]).KeyFrames[0].Value = ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[3 + i * 14]).KeyFrames[0].Value = ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[4 + i * 14]).KeyFrames[0].Value = ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[5 + i * 14]).KeyFrames[0].Value = ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[6 + i * 14]).KeyFrames[0].Value = ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]) - 5;
 
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[7 + i * 14]).KeyFrames[0]).Value = new Point(11, ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[8 + i * 14]).KeyFrames[0]).Value = new Point(77, ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[9 + i * 14]).KeyFrames[0]).Value = new Point(143, ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[10 + i * 14]).KeyFrames[0]).Value = new Point(209, ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[11 + i * 14]).KeyFrames[0]).Value = new Point(275, ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[12 + i * 14]).KeyFrames[0]).Value = new Point(341, ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[13 + i * 14]).KeyFrames[0]).Value = new Point(407, ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[7 + i * 14]).KeyFrames[0].Value = new Point(11, ((histoParam[1] - weekValue[i, 0]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[8 + i * 14]).KeyFrames[0].Value = new Point(77, ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[9 + i * 14]).KeyFrames[0].Value = new Point(143, ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[10 + i * 14]).KeyFrames[0].Value = new Point(209, ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[11 + i * 14]).KeyFrames[0].Value = new Point(275, ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[12 + i * 14]).KeyFrames[0].Value = new Point(341, ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[13 + i * 14]).KeyFrames[0].Value = new Point(407, ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]));
 
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[1 + i * 14]).KeyFrames[1]).Value = ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[2 + i * 14]).KeyFrames[1]).Value = ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[3 + i * 14]).KeyFrames[1]).Value = ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[4 + i * 14]).KeyFrames[1]).Value = ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[5 + i * 14]).KeyFrames[1]).Value = ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]) - 5;
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[6 + i * 14]).KeyFrames[1]).Value = ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[1 + i * 14]).KeyFrames[1].Value = ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[2 + i * 14]).KeyFrames[1].Value = ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[3 + i * 14]).KeyFrames[1].Value = ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[4 + i * 14]).KeyFrames[1].Value = ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[5 + i * 14]).KeyFrames[1].Value = ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]) - 5;
+                    ((DoubleAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[6 + i * 14]).KeyFrames[1].Value = ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]) - 5;
 
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[8 + i * 14]).KeyFrames[1]).Value = new Point(77, ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[9 + i * 14]).KeyFrames[1]).Value = new Point(143, ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[10 + i * 14]).KeyFrames[1]).Value = new Point(209, ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[11 + i * 14]).KeyFrames[1]).Value = new Point(275, ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[12 + i * 14]).KeyFrames[1]).Value = new Point(341, ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]));
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[13 + i * 14]).KeyFrames[1]).Value = new Point(407, ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[8 + i * 14]).KeyFrames[1].Value = new Point(77, ((histoParam[1] - weekValue[i, 1]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[9 + i * 14]).KeyFrames[1].Value = new Point(143, ((histoParam[1] - weekValue[i, 2]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[10 + i * 14]).KeyFrames[1].Value = new Point(209, ((histoParam[1] - weekValue[i, 3]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[11 + i * 14]).KeyFrames[1].Value = new Point(275, ((histoParam[1] - weekValue[i, 4]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[12 + i * 14]).KeyFrames[1].Value = new Point(341, ((histoParam[1] - weekValue[i, 5]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)FromWeekStateToBaseState.Children[13 + i * 14]).KeyFrames[1].Value = new Point(407, ((histoParam[1] - weekValue[i, 6]) * 33.0 / histoParam[2]));
                     // Return animations to the base state run at twice their authored speed. Frame
                     // 0 starts each one at the plotted position, and frame 1 holds it there,
                     // except for the first dot and first vertex, whose frame 1 is not set here.
                     FromWeekStateToBaseState.SpeedRatio = 2;
 
                     //month
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromMonthStateToBaseState.Children[i * 62]).KeyFrames[0]).Value = ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]) - 3;
+                    ((DoubleAnimationUsingKeyFrames)FromMonthStateToBaseState.Children[i * 62]).KeyFrames[0].Value = ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]) - 3;
                     // j starts at 1, so the first day's dot gets only frame 0 here, matching the
                     // week layout.
                     for (int j = 1; j < 31; j++)
                     {
-                        ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromMonthStateToBaseState.Children[j + i * 62]).KeyFrames[0]).Value = ((histoParam[1] - monthValue[i, j]) * 33.0 / histoParam[2]) - 3;
-                        ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromMonthStateToBaseState.Children[j + i * 62]).KeyFrames[1]).Value = ((histoParam[1] - monthValue[i, j]) * 33.0 / histoParam[2]) - 3;
+                        ((DoubleAnimationUsingKeyFrames)FromMonthStateToBaseState.Children[j + i * 62]).KeyFrames[0].Value = ((histoParam[1] - monthValue[i, j]) * 33.0 / histoParam[2]) - 3;
+                        ((DoubleAnimationUsingKeyFrames)FromMonthStateToBaseState.Children[j + i * 62]).KeyFrames[1].Value = ((histoParam[1] - monthValue[i, j]) * 33.0 / histoParam[2]) - 3;
 
                     }
 
-                    ((PointKeyFrame)((PointAnimationUsingKeyFrames)(FromMonthStateToBaseState.Children[31 + i * 62])).KeyFrames[0]).Value = new Point(14, ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]));
+                    ((PointAnimationUsingKeyFrames)(FromMonthStateToBaseState.Children[31 + i * 62])).KeyFrames[0].Value = new Point(14, ((histoParam[1] - monthValue[i, 0]) * 33.0 / histoParam[2]));
                     // Frames 0 and 1 get the same point, so each vertex holds at its plotted
                     // position before the later frames take it away.
                     for (int j = 32; j < 62; j++)
                     {
-                        ((PointKeyFrame)((PointAnimationUsingKeyFrames)(FromMonthStateToBaseState.Children[j + i * 62])).KeyFrames[0]).Value = new Point(14 + (j - 31) * 13, ((histoParam[1] - monthValue[i, j - 31]) * 33.0 / histoParam[2]));
-                        ((PointKeyFrame)((PointAnimationUsingKeyFrames)(FromMonthStateToBaseState.Children[j + i * 62])).KeyFrames[1]).Value = new Point(14 + (j - 31) * 13, ((histoParam[1] - monthValue[i, j - 31]) * 33.0 / histoParam[2]));
+                        ((PointAnimationUsingKeyFrames)(FromMonthStateToBaseState.Children[j + i * 62])).KeyFrames[0].Value = new Point(14 + (j - 31) * 13, ((histoParam[1] - monthValue[i, j - 31]) * 33.0 / histoParam[2]));
+                        ((PointAnimationUsingKeyFrames)(FromMonthStateToBaseState.Children[j + i * 62])).KeyFrames[1].Value = new Point(14 + (j - 31) * 13, ((histoParam[1] - monthValue[i, j - 31]) * 33.0 / histoParam[2]));
                     }
                     // Same double speed as the week return, set for each series, with the same
                     // value every time.
                     FromMonthStateToBaseState.SpeedRatio = 2;
 
                     //year
-                    ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromYearStateToBaseState.Children[i * 12]).KeyFrames[0]).Value = (240.0 - (histoParam[1] - yearValue[i, 0]) * 33.0 / histoParam[2]) / 240.0;
+                    ((DoubleAnimationUsingKeyFrames)FromYearStateToBaseState.Children[i * 12]).KeyFrames[0].Value = (240.0 - (histoParam[1] - yearValue[i, 0]) * 33.0 / histoParam[2]) / 240.0;
                     // j starts at 1, so January's bar gets only frame 0. The others start and hold
                     // at their plotted scale.
                     for (int j = 1; j < 12; j++)
                     {
-                        ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromYearStateToBaseState.Children[j + i * 12]).KeyFrames[0]).Value = (240.0 - (histoParam[1] - yearValue[i, j]) * 33.0 / histoParam[2]) / 240.0;
-                        ((DoubleKeyFrame)((DoubleAnimationUsingKeyFrames)FromYearStateToBaseState.Children[j + i * 12]).KeyFrames[1]).Value = (240.0 - (histoParam[1] - yearValue[i, j]) * 33.0 / histoParam[2]) / 240.0;
+                        ((DoubleAnimationUsingKeyFrames)FromYearStateToBaseState.Children[j + i * 12]).KeyFrames[0].Value = (240.0 - (histoParam[1] - yearValue[i, j]) * 33.0 / histoParam[2]) / 240.0;
+                        ((DoubleAnimationUsingKeyFrames)FromYearStateToBaseState.Children[j + i * 12]).KeyFrames[1].Value = (240.0 - (histoParam[1] - yearValue[i, j]) * 33.0 / histoParam[2]) / 240.0;
                     }
                     FromYearStateToBaseState.SpeedRatio = 2;
                 }
