@@ -395,7 +395,7 @@ namespace ralleRix
                     // them the rest is read as a base-10 integer and divided by ten, so 986 shows
                     // as "98.6 °F".
                     int DecValue = Convert.ToInt32(HexValue);
-                    float TemperatureValue = (float)DecValue / 10.0f;
+                    float TemperatureValue = DecValue / 10.0f;
                     UIHeaderTxt = "Acquired data :";
                     UIContentTxt = "Temperature: " + TemperatureValue.ToString("F1") + " °F";
                 }
@@ -442,7 +442,7 @@ namespace ralleRix
                     // Glucose analysis
                     string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
                     int DecValue = Convert.ToInt32(HexValue);
-                    float GlucoseValue = (float)DecValue / 10.0f;
+                    float GlucoseValue = DecValue / 10.0f;
                     UIHeaderTxt = "Acquired data :";
                     UIContentTxt = "Glucose: " + GlucoseValue.ToString("F1") + "mmol/l";
                 }
@@ -450,7 +450,7 @@ namespace ralleRix
                 {
                     string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
                     int DecValue = Convert.ToInt32(HexValue);
-                    float weight= (float)DecValue / 10.0f;
+                    float weight= DecValue / 10.0f;
                     // Weight also updates the LastWeightTxt block on the main page, in kg with one
                     // decimal.
                     Dispatcher.BeginInvoke(() =>

@@ -40,7 +40,7 @@ namespace ralleRix
             CurrentWebRequest = (HttpWebRequest)HttpWebRequest.Create(new Uri("http://192.168.4.3/ui/measure.php" +
             "?type=HC_ECG&records=1&user=guest" +
             "&cachepatch=" + System.Guid.NewGuid().ToString()));
-            CurrentWebRequest.BeginGetResponse(new AsyncCallback(ReadCallback), (Object)CurrentWebRequest);
+            CurrentWebRequest.BeginGetResponse(new AsyncCallback(ReadCallback), CurrentWebRequest);
         }
 
         public void stop()
@@ -50,7 +50,7 @@ namespace ralleRix
             CurrentWebRequest = (HttpWebRequest)HttpWebRequest.Create(new Uri("http://192.168.4.3/ui/devcontrol.php" +
             "?type=HC_ECG&value=0&user=guest" +
             "&cachepatch=" + System.Guid.NewGuid().ToString()));
-            CurrentWebRequest.BeginGetResponse(new AsyncCallback(StopCallback), (Object)CurrentWebRequest);
+            CurrentWebRequest.BeginGetResponse(new AsyncCallback(StopCallback), CurrentWebRequest);
         }
         private void ReadCallback(IAsyncResult asynchronousResult)
         {
@@ -83,7 +83,7 @@ namespace ralleRix
                         else if (num < 40)
                             num = 40;
 
-                        ecgValues.Add((Int32)num);
+                        ecgValues.Add(num);
                         // Each added sample queues exactly one updateCurve, which draws index p and
                         // then advances it, so p stays in step with ecgValues.
                         this.Dispatcher.BeginInvoke(() => { updateCurve(); });
@@ -98,7 +98,7 @@ namespace ralleRix
                 CurrentWebRequest = (HttpWebRequest)HttpWebRequest.Create(new Uri("http://192.168.4.3/ui/measure.php" +
                         "?type=HC_ECG&records=1&user=guest" +
                         "&cachepatch=" + System.Guid.NewGuid().ToString()));
-                CurrentWebRequest.BeginGetResponse(new AsyncCallback(ReadCallback), (Object)CurrentWebRequest);
+                CurrentWebRequest.BeginGetResponse(new AsyncCallback(ReadCallback), CurrentWebRequest);
             }
             
         }
