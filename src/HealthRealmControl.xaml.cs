@@ -390,11 +390,11 @@ namespace ralleRix
                 {
                     // Temperature
                     // Get the value held in the string and convert it to a decimal value
-                    string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
+                    string StringValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
                     // The value arrives wrapped in braces, for example "{986}"; after stripping
                     // them the rest is read as a base-10 integer and divided by ten, so 986 shows
                     // as "98.6 °F".
-                    int DecValue = Convert.ToInt32(HexValue);
+                    int DecValue = Convert.ToInt32(StringValue);
                     float TemperatureValue = DecValue / 10.0f;
                     UIHeaderTxt = "Acquired data :";
                     UIContentTxt = "Temperature: " + TemperatureValue.ToString("F1") + " °F";
@@ -402,8 +402,8 @@ namespace ralleRix
                 else if (CurrentHealthCareState == BloodPressureState)
                 {
                     // Blood pressure
-                    string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
-                    string[] splittedValue = HexValue.Split(',');
+                    string StringValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
+                    string[] splittedValue = StringValue.Split(',');
                     // The comma-separated fields are used by position: 0 is systolic, 2 is
                     // diastolic, and 3 divided by ten is the pulse. Index 1 is skipped. For
                     // example "{120,0,80,725}" gives Sys 120, Dia 80 and 72 bpm, because integer
@@ -424,10 +424,10 @@ namespace ralleRix
                 }
                 else if (CurrentHealthCareState == ECGState)
                 {
-                    string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
+                    string StringValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
                     // Unlike temperature, glucose and weight, the ECG value is used as is, with no
                     // division by ten.
-                    float AvgHeartRate=Convert.ToInt32(HexValue);
+                    float AvgHeartRate=Convert.ToInt32(StringValue);
                     Dispatcher.BeginInvoke(() =>
                     {
                         MainPage MainPage = Application.Current.RootVisual as MainPage;
@@ -440,16 +440,16 @@ namespace ralleRix
                 else if (CurrentHealthCareState == GlucoseState)
                 {
                     // Glucose analysis
-                    string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
-                    int DecValue = Convert.ToInt32(HexValue);
+                    string StringValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
+                    int DecValue = Convert.ToInt32(StringValue);
                     float GlucoseValue = DecValue / 10.0f;
                     UIHeaderTxt = "Acquired data :";
                     UIContentTxt = "Glucose: " + GlucoseValue.ToString("F1") + "mmol/l";
                 }
                 else if (CurrentHealthCareState == WeightState)
                 {
-                    string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
-                    int DecValue = Convert.ToInt32(HexValue);
+                    string StringValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
+                    int DecValue = Convert.ToInt32(StringValue);
                     float weight= DecValue / 10.0f;
                     // Weight also updates the LastWeightTxt block on the main page, in kg with one
                     // decimal.
@@ -464,8 +464,8 @@ namespace ralleRix
                 }
                 else if (CurrentHealthCareState == OxyState)
                 {
-                    string HexValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
-                    string[] splittedValue = HexValue.Split(',');
+                    string StringValue = ((string)xml.Element("measure").Element("record").Element("value")).Replace("{", "").Replace("}", "");
+                    string[] splittedValue = StringValue.Split(',');
                     // Only the first comma-separated field is shown; any later fields are ignored.
                     float spo2 = Convert.ToInt32(splittedValue[0]);
                     UIHeaderTxt = "Acquired data :";
